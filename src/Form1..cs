@@ -18,6 +18,8 @@ namespace Checker
 
         public MainForm()
         {
+            // The designer's AutoScaleDimensions belong to this font, net48's default is smaller.
+            Font = new Font("Segoe UI", 9F);
             InitializeComponent();
             logger = new Logger(this);
         }
@@ -82,6 +84,8 @@ namespace Checker
                     CasherName = casher,
                     TypeCheck = TypeCheque,
                     TypeСorrection = TypeСorrection,
+                    DocumentDescribing = DocumentDescribing,
+                    NumberPred = NumberPred,
                     Tax = Model.Tax.GetTax(TypeTax, itog)
                 };
                 // Item1 is the success flag and Item2 is the message added to the log box.
@@ -226,15 +230,14 @@ namespace Checker
             {
                 row.Cells[0].Value = (nal + beznal).ToString();
                 row.Cells[0].Style.ForeColor = Color.Black;
-                // Totals are refreshed only on success, so a row turned NoData leaves the footer
-                // unchanged until the next refresh.
-                UpdateTotalSumsAndCounts();
             }
             else
             {
                 row.Cells[0].Value = "NoData";
                 row.Cells[0].Style.ForeColor = Color.Red;
             }
+            // Refreshed either way, so a row turned NoData leaves the footer.
+            UpdateTotalSumsAndCounts();
         }
         private void Column_KeyPress(object sender, KeyPressEventArgs e)
         {
@@ -485,14 +488,13 @@ namespace Checker
             }
             else logtextBox.Text = "Загрузите документ";
             FileMethods.WriteToFileUnreadRows($"[{DateTime.Now.ToString("dd.MM.yyyy hh.mm")}] Конец печати документов");
-            // This overwrites any message set above, including "Загрузите документ".
-            logtextBox.Text = $"Конец печати документов";
+            logger.Write($"Конец печати документов");
             cheques.Clear();
         }
         /// <summary>
-        /// Retries by recursion while the user answers Yes and returns false on No. After a
-        /// successful retry the failure is still logged with its row number. IsError is never
-        /// changed, so any non-declined path returns true.
+        /// Retries by recursion while the user answers Yes and returns false on No. A declined
+        /// receipt is logged with its row number. IsError is never changed, so any non-declined
+        /// path returns true.
         /// </summary>
         private bool CheckResult(Cheque cheque)
         {
@@ -509,9 +511,10 @@ namespace Checker
                         return false;
                 }
                 else
+                {
+                    FileMethods.WriteToFileUnreadRows($"error in row: {cheque.RowNum}");
                     return false;
-
-                FileMethods.WriteToFileUnreadRows($"error in row: {cheque.RowNum}");
+                }
             }
             else
             {
