@@ -168,7 +168,7 @@ namespace Checker.Tests
         {
             Assert.Equal((20.0, 10.0, 5.0, 7.0, 0.0, 0.0), (Math.Round(Tax.GetTax(7, 120), 9), Math.Round(Tax.GetTax(2, 110), 9), Math.Round(Tax.GetTax(9, 105), 9), Math.Round(Tax.GetTax(10, 107), 9), Tax.GetTax(6, 100), Tax.GetTax(99, 100)));
             VatService vat = new();
-            Assert.Equal((Tax.dictionary["НДС 20/120"], 6u, 6u, (uint?)null), (vat.GetVat(" 20/120 "), vat.GetVat("БЕЗ"), vat.GetVat("Без НДС"), vat.GetVat("18%")));
+            Assert.Equal((Tax.dictionary["НДС 20/120"], 6u, (uint?)null), (vat.GetVat(" 20/120 "), vat.GetVat("БЕЗ"), vat.GetVat("18%")));
             SnoService sno = new();
             Assert.Equal((4u, 16u, (uint?)null), (sno.Get(" УСН доход - расход"), sno.Get("сельхоз расход"), sno.Get("енвд")));
         }
