@@ -471,7 +471,7 @@ namespace Checker
         {
             // An empty line separates this run from earlier ones in the file.
             FileMethods.WriteToFileUnreadRows("");
-            FileMethods.WriteToFileUnreadRows($"[{DateTime.Now.ToString("dd.MM.yyyy hh.mm")}] Начало печати док-тов");
+            FileMethods.WriteToFileUnreadRows($"[{DateTime.Now.ToString("dd.MM.yyyy HH.mm")}] Начало печати док-тов");
             if (cheques.Count > 0)
             {
                 foreach (var cheque in cheques)
@@ -487,7 +487,7 @@ namespace Checker
                 }
             }
             else logtextBox.Text = "Загрузите документ";
-            FileMethods.WriteToFileUnreadRows($"[{DateTime.Now.ToString("dd.MM.yyyy hh.mm")}] Конец печати документов");
+            FileMethods.WriteToFileUnreadRows($"[{DateTime.Now.ToString("dd.MM.yyyy HH.mm")}] Конец печати документов");
             logger.Write($"Конец печати документов");
             cheques.Clear();
         }
@@ -518,7 +518,7 @@ namespace Checker
             }
             else
             {
-                FileMethods.WriteToFileUnreadRows($"[{DateTime.Now.ToString("dd.MM.yyyy hh.mm")}] Успешная печать документа, строка {cheque.RowNum}");
+                FileMethods.WriteToFileUnreadRows($"[{DateTime.Now.ToString("dd.MM.yyyy HH.mm")}] Успешная печать документа, строка {cheque.RowNum}");
             }
             return IsError;
         }
@@ -530,7 +530,10 @@ namespace Checker
             MessageBox.Show(barcode);
             FPTR.fptr.open();
             if (string.IsNullOrEmpty(barcode))
+            {
+                FPTR.fptr.close();
                 return;
+            }
             FPTR.fptr.setParam(65826, 0x100);
             FPTR.fptr.setParam(65760, barcode);
             FPTR.fptr.setParam(65846, 2);

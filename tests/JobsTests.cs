@@ -147,13 +147,14 @@ namespace Checker.Tests
         public void CsvChequesArePrintedInOrder()
         {
             string path = Path.GetTempFileName();
-            File.WriteAllText(path, Header + "01.11.2026;120;0;20%;осн;7;0;Петров\r\n02.11.2026;0;30;10/110;усн доход;9;1;Петров\r\n");
+            File.WriteAllText(path, Header + "01.11.2026;120;0;20/120;осн;7;0;Петров\r\n02.11.2026;0;110;10/110;усн доход;9;1;Петров\r\n");
             ReadCsv(path);
             Call("button2_Click", null, EventArgs.Empty);
 
             string printed = File.ReadAllText(journal);
             Assert.True(printed.IndexOf("1178=01.11.2026; 1179=; 1055=1;") < printed.IndexOf("65545=9; 1173=1; 1177=; 1178=02.11.2026; 1179=; 1055=2;"));
-            Assert.Contains("receiptTax: 65569=4; 65570=0", printed);
+            Assert.Contains("receiptTax: 65569=8; 65570=20", printed);
+            Assert.Contains("receiptTax: 65569=4; 65570=10", printed);
             Assert.Equal("чек 2 был напечатан\r\nчек 3 был напечатан\r\nКонец печати документов", form.logtextBox.Text);
             Assert.EndsWith("Успешная печать документа, строка 3", File.ReadAllLines(logFile).Reverse().Skip(1).First());
             Assert.Empty(MainForm.cheques);

@@ -36,9 +36,9 @@ namespace Checker.Model
                 case 5:
                     return 0;
                 case 8:
-                    return 0;
+                    return money * 20 / 120;
                 case 4:
-                    return 0;
+                    return money * 10 / 110;
                 case 6:
                     return 0;
                 case 9:
