@@ -32,8 +32,8 @@ namespace Checker
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MainForm));
             dataGridView1 = new DataGridView();
-            ItogoColum = new DataGridViewTextBoxColumn();
-            NalСolumn = new DataGridViewTextBoxColumn();
+            ItogoColumn = new DataGridViewTextBoxColumn();
+            NalColumn = new DataGridViewTextBoxColumn();
             BezNalColumn = new DataGridViewTextBoxColumn();
             DateColumn = new DataGridViewTextBoxColumn();
             ItogotextBox = new TextBox();
@@ -50,7 +50,7 @@ namespace Checker
             KorTypecomboBox = new ComboBox();
             label6 = new Label();
             label7 = new Label();
-            textBox1 = new TextBox();
+            descriptionTextBox = new TextBox();
             label8 = new Label();
             NumberPredtextBox = new TextBox();
             label9 = new Label();
@@ -72,11 +72,11 @@ namespace Checker
             label13 = new Label();
             label14 = new Label();
             label15 = new Label();
-            openXMLButton = new Button();
-            button2 = new Button();
-            checkBox1 = new CheckBox();
+            openCsvButton = new Button();
+            printCsvButton = new Button();
+            electronicOnlyCheckBox = new CheckBox();
             buttonTestMark = new Button();
-            textBox3 = new TextBox();
+            markingCodeTextBox = new TextBox();
             StandartShema = new Button();
             ((System.ComponentModel.ISupportInitialize)dataGridView1).BeginInit();
             SuspendLayout();
@@ -85,7 +85,7 @@ namespace Checker
             // 
             dataGridView1.BackgroundColor = SystemColors.Control;
             dataGridView1.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-            dataGridView1.Columns.AddRange(new DataGridViewColumn[] { ItogoColum, NalСolumn, BezNalColumn, DateColumn });
+            dataGridView1.Columns.AddRange(new DataGridViewColumn[] { ItogoColumn, NalColumn, BezNalColumn, DateColumn });
             dataGridView1.Location = new Point(12, 12);
             dataGridView1.Name = "dataGridView1";
             dataGridView1.RowHeadersVisible = false;
@@ -94,18 +94,18 @@ namespace Checker
             dataGridView1.CellEndEdit += dataGridView1_CellEndEdit;
             dataGridView1.EditingControlShowing += dataGridView1_EditingControlShowing;
             // 
-            // ItogoColum
+            // ItogoColumn
             // 
-            ItogoColum.HeaderText = "Итого";
-            ItogoColum.Name = "ItogoColum";
-            ItogoColum.ReadOnly = true;
-            ItogoColum.Width = 114;
+            ItogoColumn.HeaderText = "Итого";
+            ItogoColumn.Name = "ItogoColumn";
+            ItogoColumn.ReadOnly = true;
+            ItogoColumn.Width = 114;
             // 
-            // NalСolumn
+            // NalColumn
             // 
-            NalСolumn.HeaderText = "Наличные";
-            NalСolumn.Name = "NalСolumn";
-            NalСolumn.Width = 114;
+            NalColumn.HeaderText = "Наличные";
+            NalColumn.Name = "NalColumn";
+            NalColumn.Width = 114;
             // 
             // BezNalColumn
             // 
@@ -242,14 +242,14 @@ namespace Checker
             label7.TabIndex = 14;
             label7.Text = "Описание";
             // 
-            // textBox1
+            // descriptionTextBox
             // 
-            textBox1.Location = new Point(136, 540);
-            textBox1.Name = "textBox1";
-            textBox1.Size = new Size(239, 23);
-            textBox1.TabIndex = 15;
-            textBox1.Text = "Коррекция (Ошибка прихода)";
-            textBox1.TextAlign = HorizontalAlignment.Center;
+            descriptionTextBox.Location = new Point(136, 540);
+            descriptionTextBox.Name = "descriptionTextBox";
+            descriptionTextBox.Size = new Size(239, 23);
+            descriptionTextBox.TabIndex = 15;
+            descriptionTextBox.Text = "Коррекция (Ошибка прихода)";
+            descriptionTextBox.TextAlign = HorizontalAlignment.Center;
             // 
             // label8
             // 
@@ -447,37 +447,37 @@ namespace Checker
             label15.TabIndex = 41;
             label15.Text = "Лог:";
             // 
-            // openXMLButton
+            // openCsvButton
             // 
-            openXMLButton.Location = new Point(512, 264);
-            openXMLButton.Name = "openXMLButton";
-            openXMLButton.Size = new Size(138, 23);
-            openXMLButton.TabIndex = 42;
-            openXMLButton.Text = "Открыть .csv";
-            openXMLButton.UseVisualStyleBackColor = true;
-            openXMLButton.Click += openXMLButton_Click;
+            openCsvButton.Location = new Point(512, 264);
+            openCsvButton.Name = "openCsvButton";
+            openCsvButton.Size = new Size(138, 23);
+            openCsvButton.TabIndex = 42;
+            openCsvButton.Text = "Открыть .csv";
+            openCsvButton.UseVisualStyleBackColor = true;
+            openCsvButton.Click += openCsvButton_Click;
             // 
-            // button2
+            // printCsvButton
             // 
-            button2.Location = new Point(512, 293);
-            button2.Name = "button2";
-            button2.Size = new Size(138, 23);
-            button2.TabIndex = 43;
-            button2.Text = "Выполнить .csv";
-            button2.UseVisualStyleBackColor = true;
-            button2.Click += button2_Click;
+            printCsvButton.Location = new Point(512, 293);
+            printCsvButton.Name = "printCsvButton";
+            printCsvButton.Size = new Size(138, 23);
+            printCsvButton.TabIndex = 43;
+            printCsvButton.Text = "Выполнить .csv";
+            printCsvButton.UseVisualStyleBackColor = true;
+            printCsvButton.Click += printCsvButton_Click;
             // 
-            // checkBox1
+            // electronicOnlyCheckBox
             // 
-            checkBox1.AutoSize = true;
-            checkBox1.Checked = true;
-            checkBox1.CheckState = CheckState.Checked;
-            checkBox1.Location = new Point(394, 513);
-            checkBox1.Name = "checkBox1";
-            checkBox1.Size = new Size(114, 19);
-            checkBox1.TabIndex = 44;
-            checkBox1.Text = "Не печатать чек";
-            checkBox1.UseVisualStyleBackColor = true;
+            electronicOnlyCheckBox.AutoSize = true;
+            electronicOnlyCheckBox.Checked = true;
+            electronicOnlyCheckBox.CheckState = CheckState.Checked;
+            electronicOnlyCheckBox.Location = new Point(394, 513);
+            electronicOnlyCheckBox.Name = "electronicOnlyCheckBox";
+            electronicOnlyCheckBox.Size = new Size(114, 19);
+            electronicOnlyCheckBox.TabIndex = 44;
+            electronicOnlyCheckBox.Text = "Не печатать чек";
+            electronicOnlyCheckBox.UseVisualStyleBackColor = true;
             // 
             // buttonTestMark
             // 
@@ -489,13 +489,13 @@ namespace Checker
             buttonTestMark.UseVisualStyleBackColor = true;
             buttonTestMark.Click += buttonTestMark_Click;
             // 
-            // textBox3
+            // markingCodeTextBox
             // 
-            textBox3.Location = new Point(512, 235);
-            textBox3.Name = "textBox3";
-            textBox3.Size = new Size(291, 23);
-            textBox3.TabIndex = 46;
-            textBox3.TextAlign = HorizontalAlignment.Center;
+            markingCodeTextBox.Location = new Point(512, 235);
+            markingCodeTextBox.Name = "markingCodeTextBox";
+            markingCodeTextBox.Size = new Size(291, 23);
+            markingCodeTextBox.TabIndex = 46;
+            markingCodeTextBox.TextAlign = HorizontalAlignment.Center;
             // 
             // StandartShema
             // 
@@ -513,11 +513,11 @@ namespace Checker
             AutoScaleMode = AutoScaleMode.Font;
             ClientSize = new Size(815, 669);
             Controls.Add(StandartShema);
-            Controls.Add(textBox3);
+            Controls.Add(markingCodeTextBox);
             Controls.Add(buttonTestMark);
-            Controls.Add(checkBox1);
-            Controls.Add(button2);
-            Controls.Add(openXMLButton);
+            Controls.Add(electronicOnlyCheckBox);
+            Controls.Add(printCsvButton);
+            Controls.Add(openCsvButton);
             Controls.Add(label15);
             Controls.Add(label14);
             Controls.Add(label13);
@@ -539,7 +539,7 @@ namespace Checker
             Controls.Add(label9);
             Controls.Add(NumberPredtextBox);
             Controls.Add(label8);
-            Controls.Add(textBox1);
+            Controls.Add(descriptionTextBox);
             Controls.Add(label7);
             Controls.Add(label6);
             Controls.Add(KorTypecomboBox);
@@ -558,7 +558,7 @@ namespace Checker
             Icon = (Icon)resources.GetObject("$this.Icon");
             Name = "MainForm";
             Text = "ChequePrinter";
-            Load += Form1_Load;
+            Load += MainForm_Load;
             ((System.ComponentModel.ISupportInitialize)dataGridView1).EndInit();
             ResumeLayout(false);
             PerformLayout();
@@ -588,7 +588,7 @@ namespace Checker
         private ComboBox KorTypecomboBox;
         private Label label6;
         private Label label7;
-        private TextBox textBox1;
+        private TextBox descriptionTextBox;
         private Label label8;
         private TextBox NumberPredtextBox;
         private Label label9;
@@ -600,7 +600,6 @@ namespace Checker
         private Button Submitbutton;
         private Label SNOlabel;
         private TextBox CasherName;
-        private TextBox textBox2;
         private Button Testbutton;
         private Label Modellabel;
         private Label NameULlabel;
@@ -614,15 +613,15 @@ namespace Checker
         public TextBox portTextBox;
         private Label label14;
         private Label label15;
-        private Button openXMLButton;
-        private Button button2;
-        public CheckBox checkBox1;
-        private DataGridViewTextBoxColumn ItogoColum;
-        private DataGridViewTextBoxColumn NalСolumn;
+        private Button openCsvButton;
+        private Button printCsvButton;
+        public CheckBox electronicOnlyCheckBox;
+        private DataGridViewTextBoxColumn ItogoColumn;
+        private DataGridViewTextBoxColumn NalColumn;
         private DataGridViewTextBoxColumn BezNalColumn;
         private DataGridViewTextBoxColumn DateColumn;
         private Button buttonTestMark;
-        public TextBox textBox3;
+        public TextBox markingCodeTextBox;
         public TextBox logtextBox;
         private Button StandartShema;
     }

@@ -49,7 +49,7 @@ namespace Checker
                 // The date must be exactly two-digit day, two-digit month and four-digit year;
                 // ParseExact throws on any other text or on null.
                 DateTime date = DateTime.ParseExact(row.Cells[3].Value?.ToString(), "dd.MM.yyyy", CultureInfo.InvariantCulture);
-                string DocumentDescribing = textBox1.Text;
+                string DocumentDescribing = descriptionTextBox.Text;
                 string NumberPred = NumberPredtextBox.Text;
                 uint TypeTax;
                 // If the combo text is not a key in the dictionary, TryGetValue leaves TypeTax at
@@ -266,7 +266,7 @@ namespace Checker
         }
 
         //Событие загрузки формы
-        private void Form1_Load(object sender, EventArgs e)
+        private void MainForm_Load(object sender, EventArgs e)
         {
             // Each assignment raises its SelectedIndexChanged handler. This locks the order number
             // box, disables the COM and IP fields and computes the totals. Rate index 3 is "НДС
@@ -452,7 +452,7 @@ namespace Checker
             // Returns true in every branch; the outcome is reported only in the log box.
             return true;
         }
-        private async void openXMLButton_Click(object sender, EventArgs e)
+        private async void openCsvButton_Click(object sender, EventArgs e)
         {
             OpenFileDialog openFileDialog = new OpenFileDialog();
             openFileDialog.Filter = "csv files (*.csv)|*.csv|All files (*.*)|*.*";
@@ -467,7 +467,7 @@ namespace Checker
         /// <summary>
         /// Печать загруженных из файла чеков
         /// </summary>
-        private void button2_Click(object sender, EventArgs e)
+        private void printCsvButton_Click(object sender, EventArgs e)
         {
             // An empty line separates this run from earlier ones in the file.
             FileMethods.WriteToFileUnreadRows("");
@@ -526,7 +526,7 @@ namespace Checker
         //Проверка кода маркировки
         private void buttonTestMark_Click(object sender, EventArgs e)
         {
-            string barcode = textBox3.Text;
+            string barcode = markingCodeTextBox.Text;
             MessageBox.Show(barcode);
             FPTR.fptr.open();
             if (string.IsNullOrEmpty(barcode))

@@ -21,7 +21,7 @@ namespace Checker.Tests
         public JobsTests()
         {
             CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
-            Call("Form1_Load", null, EventArgs.Empty);
+            Call("MainForm_Load", null, EventArgs.Empty);
             form.logtextBox.Text = "";
             Grid.Rows.Clear();
             File.Delete(journal);
@@ -149,7 +149,7 @@ namespace Checker.Tests
             string path = Path.GetTempFileName();
             File.WriteAllText(path, Header + "01.11.2026;120;0;20/120;осн;7;0;Петров\r\n02.11.2026;0;110;10/110;усн доход;9;1;Петров\r\n");
             ReadCsv(path);
-            Call("button2_Click", null, EventArgs.Empty);
+            Call("printCsvButton_Click", null, EventArgs.Empty);
 
             string printed = File.ReadAllText(journal);
             Assert.True(printed.IndexOf("1178=01.11.2026; 1179=; 1055=1;") < printed.IndexOf("65545=9; 1173=1; 1177=; 1178=02.11.2026; 1179=; 1055=2;"));
@@ -160,7 +160,7 @@ namespace Checker.Tests
             Assert.Empty(MainForm.cheques);
 
             form.logtextBox.Text = "";
-            Call("button2_Click", null, EventArgs.Empty);
+            Call("printCsvButton_Click", null, EventArgs.Empty);
             Assert.Equal("Загрузите документ\r\nКонец печати документов", form.logtextBox.Text);
         }
 

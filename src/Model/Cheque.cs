@@ -45,7 +45,7 @@ namespace Checker.Model
             fptr.setParam(1179, NumberPred);
             if (TypeSno != null)
                 fptr.setParam(1055, TypeSno.Value);
-            fptr.setParam(65572, AppData.mainForm.checkBox1.Checked);
+            fptr.setParam(65572, AppData.mainForm.electronicOnlyCheckBox.Checked);
             ok = ok && fptr.openReceipt() == 0 && Pay(0, Cash) && Pay(1, ECash);
             fptr.setParam(65569, TypeTax);
             fptr.setParam(65570, Tax);
