@@ -67,13 +67,13 @@ namespace Checker
                     TypeCheque = 9;
                 else if (PrihodcomboBox.SelectedIndex == 3)
                     TypeCheque = 10;
-                uint TypeСorrection;
+                uint TypeCorrection;
                 // Index 0 gives correction type 0; any other index, including no selection, gives
                 // 1.
                 if (KorTypecomboBox.SelectedIndex == 0)
-                    TypeСorrection = 0;
+                    TypeCorrection = 0;
                 else
-                    TypeСorrection = 1;
+                    TypeCorrection = 1;
                 Cheque cheque = new()
                 {
                     Date = date,
@@ -83,7 +83,7 @@ namespace Checker
                     TypeTax = TypeTax,
                     CasherName = casher,
                     TypeCheck = TypeCheque,
-                    TypeСorrection = TypeСorrection,
+                    TypeCorrection = TypeCorrection,
                     DocumentDescribing = DocumentDescribing,
                     NumberPred = NumberPred,
                     Tax = Model.Tax.GetTax(TypeTax, itog)

@@ -131,9 +131,9 @@ namespace Checker.Tests
             ReadCsv(path);
             Assert.Equal(new[] { 2, 4 }, MainForm.cheques.Select(cheque => cheque.RowNum));
             var template = MainForm.cheques[0];
-            Assert.Equal((100.5, 100.5, 7u, 16.75, 1u, 7u, 0u, "Иванов И.И."), (template.Itog, template.Cash, template.TypeTax, Math.Round(template.Tax, 2), template.TypeSno, template.TypeCheck, template.TypeСorrection, template.CasherName));
+            Assert.Equal((100.5, 100.5, 7u, 16.75, 1u, 7u, 0u, "Иванов И.И."), (template.Itog, template.Cash, template.TypeTax, Math.Round(template.Tax, 2), template.TypeSno, template.TypeCheck, template.TypeCorrection, template.CasherName));
             var last = MainForm.cheques[1];
-            Assert.Equal((new DateTime(2026, 11, 3), 5.5, 5.5, 6u, 32u, 10u, 1u), (last.Date, last.Itog, last.ECash, last.TypeTax, last.TypeSno, last.TypeCheck, last.TypeСorrection));
+            Assert.Equal((new DateTime(2026, 11, 3), 5.5, 5.5, 6u, 32u, 10u, 1u), (last.Date, last.Itog, last.ECash, last.TypeTax, last.TypeSno, last.TypeCheck, last.TypeCorrection));
             Assert.Equal("Ошибка в строке 3, строка пропущена", form.logtextBox.Text);
 
             File.WriteAllText(path, Header);

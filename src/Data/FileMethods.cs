@@ -73,7 +73,7 @@ namespace Checker.Data
                 TypeSno = typeSno,
                 CasherName = fields[7].Trim(),
                 TypeCheck = typeCheck,
-                TypeСorrection = typeCorrection,
+                TypeCorrection = typeCorrection,
                 Tax = Model.Tax.GetTax(typeTax.Value, cash + eCash),
                 RowNum = rowNum
             };

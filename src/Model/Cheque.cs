@@ -15,7 +15,7 @@ namespace Checker.Model
         public double Tax { get; set; }
         public string CasherName { get; set; } = "";
         public uint TypeCheck { get; set; }
-        public uint TypeСorrection { get; set; }
+        public uint TypeCorrection { get; set; }
         public string DocumentDescribing { get; set; } = "";
         public string NumberPred { get; set; } = "";
         /// <summary>
@@ -39,7 +39,7 @@ namespace Checker.Model
             fptr.setParam(1021, CasherName);
             bool ok = fptr.operatorLogin() == 0;
             fptr.setParam(65545, TypeCheck);
-            fptr.setParam(1173, TypeСorrection);
+            fptr.setParam(1173, TypeCorrection);
             fptr.setParam(1177, DocumentDescribing);
             fptr.setParam(1178, Date);
             fptr.setParam(1179, NumberPred);
