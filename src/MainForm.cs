@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Globalization;
 using System.Windows.Forms;
 using System.Threading.Tasks;
-using System.Xml.XPath;
 using System.Collections.Generic;
 #pragma warning disable CS8618
 #pragma warning disable CS9264
@@ -286,8 +285,7 @@ namespace Checker
 
         private void Testbutton_Click(object sender, EventArgs e)
         {
-            var SE = new DefaultFileGenerator(@"C:\Users\PC2\Desktop\default.csv");
-            SE.GenerateDefault();
+            new DefaultFileGenerator(@"C:\Users\PC2\Desktop\default.csv").GenerateDefault();
             //Первоначальная настройка FptrLib
             string stageSetItems;
             // An empty string means success; any other text is the error shown in the log.
@@ -407,12 +405,12 @@ namespace Checker
         }
         private void comComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
-            var selectedForm = comComboBox.SelectedItem as string;
-            if (!string.IsNullOrEmpty(selectedForm))
+            var selectedPort = comComboBox.SelectedItem as string;
+            if (!string.IsNullOrEmpty(selectedPort))
             {
                 // The list shows display values; GetComName maps the chosen one back to the port
                 // name.
-                AppData.selectedCom = WorkClasses.GetComName(selectedForm);
+                AppData.selectedCom = WorkClasses.GetComName(selectedPort);
             }
         }
         private void ipTextBox_TextChanged(object sender, EventArgs e)
@@ -493,13 +491,11 @@ namespace Checker
         }
         /// <summary>
         /// Retries by recursion while the user answers Yes and returns false on No. A declined
-        /// receipt is logged with its row number. IsError is never changed, so any non-declined
-        /// path returns true.
+        /// receipt is logged with its row number; any other path returns true.
         /// </summary>
         private bool CheckResult(Cheque cheque)
         {
 
-            bool IsError = true;
             //Выполняем чек
             var resultorcheck = cheque.PrintCheck();
             //Если операция была неудачной, предлагаем повторить
@@ -520,7 +516,7 @@ namespace Checker
             {
                 FileMethods.WriteToFileUnreadRows($"[{DateTime.Now.ToString("dd.MM.yyyy HH.mm")}] Успешная печать документа, строка {cheque.RowNum}");
             }
-            return IsError;
+            return true;
         }
 
         //Проверка кода маркировки
@@ -566,7 +562,7 @@ namespace Checker
 
             if (saveFileDialog.ShowDialog() == DialogResult.OK)
             {
-                var SE = new DefaultFileGenerator(saveFileDialog.FileName); SE.GenerateDefault();
+                new DefaultFileGenerator(saveFileDialog.FileName).GenerateDefault();
             }
         }
     }

@@ -12,41 +12,37 @@ namespace Checker
         {
             ManagementClass mClass = new ManagementClass("Win32_PnPEntity");
             ManagementObjectCollection collection = mClass.GetInstances();
-            SortedDictionary<int, string> result = new SortedDictionary<int, string>();
-            Dictionary<int, string> trashResult = new();
-            foreach (var dict in collection)
+            Dictionary<int, string> ports = new();
+            foreach (var entity in collection)
             {
-                string? device = dict.GetPropertyValue("Name")?.ToString();
+                string? device = entity.GetPropertyValue("Name")?.ToString();
                 if (device != null)
                 {
                     if (device.Contains("COM"))
                     {
-                        var numPort = CheckComName(device);
+                        var numPort = GetComNumber(device);
 
                         if (numPort != null)
                         {
                             // If a port number repeats, the first device found keeps it.
-                            trashResult.TryAdd((int)numPort, device);
+                            ports.TryAdd((int)numPort, device);
                         }
                     }
                 }
             }
 
-            result = new SortedDictionary<int, string>(trashResult);
-            return result;
+            return new SortedDictionary<int, string>(ports);
         }
         public static string GetComName(string name)
         {
             // Returns the text inside the last parentheses, so "USB Serial Device (COM3)" gives
             // "COM3".
-            string result = name.Split('(')[^1].Split(')')[0]; ;
-
-            return result;
+            return name.Split('(')[^1].Split(')')[0];
         }
         /// <summary>
         /// Метод возвращает номер порта из имени устройства.
         /// </summary>
-        static int? CheckComName(string fullName)
+        static int? GetComNumber(string fullName)
         {
             // Only the part after the last '(' is used. Any text left after removing "COM" and ")"
             // makes parsing fail, and the device is skipped.

@@ -177,10 +177,10 @@ namespace Checker.Tests
         [Fact]
         public void PortNamesAreParsed()
         {
-            var checkComName = typeof(WorkClasses).GetMethod("CheckComName", BindingFlags.NonPublic | BindingFlags.Static)!;
+            var getComNumber = typeof(WorkClasses).GetMethod("GetComNumber", BindingFlags.NonPublic | BindingFlags.Static)!;
             Assert.Equal("COM3", WorkClasses.GetComName("USB (2.0) Serial Device (COM3)"));
-            Assert.Equal(12, checkComName.Invoke(null, new object[] { "Prolific (x) (COM12)" }));
-            Assert.Null(checkComName.Invoke(null, new object[] { "Bluetooth (COM4) link" }));
+            Assert.Equal(12, getComNumber.Invoke(null, new object[] { "Prolific (x) (COM12)" }));
+            Assert.Null(getComNumber.Invoke(null, new object[] { "Bluetooth (COM4) link" }));
         }
     }
 }

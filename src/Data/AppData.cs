@@ -19,8 +19,6 @@ namespace Checker.Data
         public static Atol.Drivers10.Fptr.Fptr fptr = new();
         public static string SetConnectionSettings()
         {
-            string result = "";
-
             try
             {
                 // Matches the exact combo box text. Any other text applies no settings and returns
@@ -61,7 +59,7 @@ namespace Checker.Data
                 return e.ToString();
             }
 
-            return result;
+            return "";
         }
     }
 
