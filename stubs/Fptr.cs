@@ -46,11 +46,11 @@ namespace Atol.Drivers10.Fptr
 
         public int open()
         {
-            bool linked = Setting("Port") switch
+            bool linked = int.TryParse(Setting("Port"), out int port) && port switch
             {
-                "0" => Setting("ComFile") != "",
-                "1" => true,
-                "2" => Setting("IPAddress") != "" && int.TryParse(Setting("IPPort"), out _),
+                LIBFPTR_PORT_COM => Setting("ComFile") != "",
+                LIBFPTR_PORT_USB => true,
+                LIBFPTR_PORT_TCPIP => Setting("IPAddress") != "" && int.TryParse(Setting("IPPort"), out _),
                 _ => false
             };
             if (!linked)
